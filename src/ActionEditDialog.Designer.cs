@@ -36,7 +36,7 @@ namespace PseudoTerm
             // アクション種別
             activeAction.ActType = info.ActType;
             // データ種別
-            if (activeAction.ActType == ScenarioAction.ActionType.SendText || activeAction.ActType == ScenarioAction.ActionType.WaitMessage)
+            if (activeAction.ActType == ScenarioAction.ActionType.SendMessage || activeAction.ActType == ScenarioAction.ActionType.WaitMessage)
             {
                 activeAction.DatType = info.DatType;
             }
@@ -81,7 +81,7 @@ namespace PseudoTerm
             // アクション種別
             info.ActType = activeAction.ActType;
             // データ種別
-            if (info.ActType == ScenarioAction.ActionType.SendText || info.ActType == ScenarioAction.ActionType.WaitMessage)
+            if (info.ActType == ScenarioAction.ActionType.SendMessage || info.ActType == ScenarioAction.ActionType.WaitMessage)
             {
                 info.DatType = activeAction.DatType;
             }

@@ -88,7 +88,7 @@ namespace PseudoTerm
                 viewitem.SubItems.Add(actimeout);
 
                 string text = "";
-                if (act.ActType == ScenarioAction.ActionType.Send ||
+                if (act.ActType == ScenarioAction.ActionType.SendMessage ||
                     act.ActType == ScenarioAction.ActionType.WaitMessage ||
                     act.ActType == ScenarioAction.ActionType.Echo) {
                     text = GetActionText(act);
@@ -101,7 +101,7 @@ namespace PseudoTerm
 
         private string GetActionText(ScenarioAction action)
         {
-            if (action.DatType == ScenarioAction.ActionDataType.PlainText) {
+            if (action.DatType == ScenarioAction.DataType.PlainText) {
                 return action.PlainText;
             }
 
@@ -263,7 +263,7 @@ namespace PseudoTerm
             }
             activeAction.TimerCnt = timeout;
 
-            if (activeAction.DatType == ScenarioAction.ActionDataType.PlainText) {
+            if (activeAction.DatType == ScenarioAction.DataType.PlainText) {
                 activeAction.PlainText = editPlainText.Text;
                 activeAction.Separator1 = "";
                 activeAction.Separator2 = "";
@@ -297,7 +297,7 @@ namespace PseudoTerm
                 }
                 editTimeout.Text = timeout;
 
-                if (info.DatType == ScenarioAction.ActionDataType.PlainText) {
+                if (info.DatType == ScenarioAction.DataType.PlainText) {
                     editPlainText.Text = info.PlainText;
                     editSeparator1.Text = "";
                     editSeparator2.Text = "";

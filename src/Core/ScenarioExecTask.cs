@@ -255,7 +255,7 @@ namespace PseudoTerm
       {
         for (int i = manualScenario.Count - 1; i >= 0; i--)
         {
-          if (manualScenario[i].GetAction() == null)
+          if (manualScenario[i].GetAction(-1) == null)
           {
             manualScenario.Remove(manualScenario[i]);
           }
@@ -274,7 +274,7 @@ namespace PseudoTerm
       {
         foreach (var scenario in alwaysScenario)
         {
-          if (scenario.GetAction() == null)
+          if (scenario.GetAction(-1) == null)
           {
             // 先頭アクションへ
             scenario.ResetAction();
@@ -308,7 +308,7 @@ namespace PseudoTerm
     private void ExecuteTimeoutSub(ScenarioFile scenario)
     {
       // 現在アクション情報
-      var action = scenario.GetAction();
+      var action = scenario.GetAction(-1);
       // アクションがなくなっている場合は終了
       if (action == null) return;
       // アクションがタイムアウトの場合のみ判定
@@ -359,11 +359,11 @@ namespace PseudoTerm
     private void ExecuteDataSendSub(ScenarioFile scenario)
     {
       // 現在アクション情報
-      var action = scenario.GetAction();
+      var action = scenario.GetAction(-1);
       // アクションがなくなっている場合は終了
       if (action == null) return;
       // アクションが送信データの場合のみ判定
-      if (action.ActType != ScenarioAction.ActionType.SendData) return;
+      if (action.ActType != ScenarioAction.ActionType.SendMessage) return;
       // 送信データを取得
       var senddata = action.GetSendData();
       // 送信データがない場合空送信扱いのため終了
@@ -416,7 +416,7 @@ namespace PseudoTerm
     private bool ExecuteDataReceive(ScenarioFile scenario, byte[] rcvmsg)
     {
       // 現在アクション情報
-      var action = scenario.GetAction();
+      var action = scenario.GetAction(-1);
       // アクションがなくなっている場合は終了
       if (action == null) return false;
       // アクションが受信OKの場合のみ判定
@@ -557,7 +557,7 @@ namespace PseudoTerm
         // 次アクションへ
         scenario.NextAction();
         // 次アクション情報
-        var action = scenario.GetAction();
+        var action = scenario.GetAction(-1);
         // 次アクション情報がない（ファイル終端）場合、次アクションへの移動なし
         if (action == null) break;
         // 何もしないアクションは読み飛ばす

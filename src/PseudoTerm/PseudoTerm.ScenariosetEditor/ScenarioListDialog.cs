@@ -17,7 +17,7 @@ namespace PseudoTerm
 	{
 		public DialogResult Result { get; set; }
 
-		private ScencarioSetFile scencarioSetFile = new ScencarioSetFile();
+		private ScenarioListFile scencarioSetFile = new ScenarioListFile();
 
 		public ScenarioListDialog(string scenario_file)
 		{
@@ -50,13 +50,13 @@ namespace PseudoTerm
 			ShowAlwaysScenarioList(-1);
 			ShowManualScenarioList(-1);
 
-			if (AppConfig.CodePages.Count > 0)
+			if (PseudoTerm.AppConfig.CodePages.Count > 0)
 			{
-				foreach (CodePageParam cp in AppConfig.CodePages)
+				foreach (CodePageParam cp in PseudoTerm.AppConfig.CodePages)
 				{
 					this.selEncoding.Items.Add(cp.Name);
 				}
-				this.selEncoding.SelectedIndex = AppConfig.GetCodePageIndex(scencarioSetFile.EncCode);
+				this.selEncoding.SelectedIndex = PseudoTerm.AppConfig.GetCodePageIndex(scencarioSetFile.EncCode);
 			}
 			this.editStartCode1.Text = scencarioSetFile.StartCode1.ToString();
 			this.editStartCode2.Text = scencarioSetFile.StartCode2.ToString();
@@ -302,7 +302,7 @@ namespace PseudoTerm
 		}
 	}
 
-	class ScencarioSetFile
+	class ScenarioListFile
 	{
 		public string FileName { get; set; }
 		public int EncCode { get; set; }
@@ -315,7 +315,7 @@ namespace PseudoTerm
 		public List<ScenarioList> AlwaysScenarioList = new List<ScenarioList>();
 		public List<ScenarioList> ManualScenarioList = new List<ScenarioList>();
 
-		public ScencarioSetFile()
+		public ScenarioListFile()
 		{
 			this.FileName = "";
 			this.EncCode = 20127;

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace PseudoTerm
+{
+    // SKELETON: replaced by the five-dialogs issue
+    public class ExpirationDialog : Form
+    {
+        public DialogResult Result { get; set; }
+    }
+}
