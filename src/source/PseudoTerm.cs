@@ -85,6 +85,10 @@ namespace PseudoTerm{
 		{
 			// シェアウェアライセンスチェック
 			int result = CheckExpired();
+			if (result == 2) {
+				this.Close();
+				return;
+			}
 
 			// ログ初期化
 			this.logEnabled = true;

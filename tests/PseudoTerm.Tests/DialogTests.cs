@@ -1,0 +1,289 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace PseudoTerm.Tests
+{
+    /// <summary>
+    /// The five dialogs of the main window (settings, language, registration, trial check)
+    /// and what they change at the next start.
+    /// </summary>
+    public class DialogTests
+    {
+        /// <summary>
+        /// A fresh XDG_DATA_HOME per test: AppSettingFile keeps a backup of pseudo_term.ini
+        /// under Application.LocalUserAppDataPath and copies it into an empty working folder.
+        /// </summary>
+        public DialogTests()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "pt-data-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+        }
+
+        /// <summary>
+        /// Answers the open form of type T once; an exception in answer is kept for Rethrow
+        /// and the form closed, so that a failing answer doesn't leave a modal loop open.
+        /// </summary>
+        sealed class Answerer<T> : IDisposable where T : Form
+        {
+            public int Count;
+            Exception error;
+            readonly System.Windows.Forms.Timer timer;
+
+            public Answerer(Action<T> answer)
+            {
+                timer = Ui.Answer<T>(f =>
+                {
+                    if (Count++ > 0) return;
+                    try { answer(f); }
+                    catch (Exception e) { error = e; f.Close(); }
+                });
+            }
+
+            public void Rethrow() { if (error != null) throw new Exception("in the answer", error); }
+
+            public void Dispose() { timer.Dispose(); }
+        }
+
+        /// <summary>Closes each message box shown while it runs, keeping its caption and text.</summary>
+        sealed class MessageBoxes : IDisposable
+        {
+            public readonly System.Collections.Generic.List<string> Seen = new System.Collections.Generic.List<string>();
+            readonly System.Windows.Forms.Timer timer;
+
+            public MessageBoxes()
+            {
+                timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (f.Visible && f.GetType().Name == "MessageBoxForm")
+                        {
+                            string text = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))
+                                .FirstOrDefault(x => x != null && x != f.Text);
+                            Seen.Add(f.Text + "|" + text);
+                            f.Close();
+                        }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Dispose(); }
+        }
+
+        static XmlNode Ini(string xpath)
+        {
+            var doc = new XmlDocument();
+            doc.Load("pseudo_term.ini");
+            return doc.SelectSingleNode("pseudo_term_config/" + xpath);
+        }
+
+        static int CheckExpired(PseudoTerm main)
+        {
+            using (var expiration = new Answerer<ExpirationDialog>(d => d.Close()))
+            {
+                int result = (int)Ui.Call(main, "CheckExpired");
+                Assert.Equal(1, expiration.Count);
+                return result;
+            }
+        }
+
+        [Fact]
+        public void WrongKeyIsRefusedAndTheCopyStaysUnregistered()
+        {
+            Ui.Sta(() =>
+            {
+                Ui.NewWorkFolder();
+                PseudoTerm.AppConfig.SetTrial();
+                PseudoTerm.AppConfig.SaveFile();
+
+                foreach (string key in new[] { "0123456789ABCDEF", "short" })
+                {
+                    var dialog = new UserRegistDialog();
+                    dialog.Show();
+                    Ui.Get<TextBox>(dialog, "editUserName").Text = "Tester";
+                    Ui.Get<TextBox>(dialog, "editKey").Text = key;
+                    using (var boxes = new MessageBoxes())
+                    {
+                        Ui.Call(dialog, "okButton_Click", null, EventArgs.Empty);
+                        Assert.Equal(new[] { Properties.Resources.IDS_LICENCE_TITLE + "|" + Properties.Resources.IDS_LICENCE_ERR1 }, boxes.Seen);
+                    }
+                    Assert.True(dialog.Visible, "the dialog stays open");
+                    Assert.Equal(DialogResult.Cancel, dialog.Result);
+                    dialog.Close();
+                    dialog.Dispose();
+                }
+
+                Assert.False(PseudoTerm.AppConfig.IsLicence());
+                var saved = new AppSettingFile();
+                Assert.True(saved.LoadFile());
+                Assert.False(saved.IsLicence());
+                Assert.NotEqual("Tester", saved.GetUserName());
+                Assert.True(saved.IsTrial());
+            });
+        }
+
+        [Fact]
+        public void FirstStartGivesATrialAndATrialOf15DaysEndsTheProgram()
+        {
+            Ui.Sta(() =>
+            {
+                Ui.NewWorkFolder();
+                Assert.False(File.Exists("pseudo_term.ini"));
+
+                var first = new PseudoTerm();
+                Assert.Equal(1, CheckExpired(first));
+                first.Dispose();
+                Assert.True(File.Exists("pseudo_term.ini"));
+                var saved = new AppSettingFile();
+                Assert.True(saved.LoadFile());
+                Assert.True(saved.IsTrial());
+
+                // the trial began 15 days ago
+                DateTime begun = DateTime.Now.AddDays(-15);
+                typeof(AppSettingFile).GetField("trialDate", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(saved, (uint)(begun.Year * 10000 + begun.Month * 100 + begun.Day));
+                Assert.True(saved.SaveFile());
+
+                PseudoTerm.AppConfig = new AppSettingFile();
+                var second = new PseudoTerm();
+                Assert.Equal(2, CheckExpired(second));
+                second.Dispose();
+
+                // at start, 2 closes the main window, and with it the program
+                PseudoTerm.AppConfig = new AppSettingFile();
+                var third = new PseudoTerm();
+                using (var expiration = new Answerer<ExpirationDialog>(d => d.Close()))
+                {
+                    third.Show();
+                    Assert.True(Ui.WaitFor(() => third.IsDisposed || !third.Visible), "the program goes on");
+                    Assert.Equal(1, expiration.Count);
+                }
+                if (!third.IsDisposed) third.Dispose();
+            });
+        }
+
+        [Fact]
+        public void SettingsOkSavesPortCodePageAndLogAndTheDeviceListShowsThePort()
+        {
+            Ui.Sta(() =>
+            {
+                string dir = Ui.NewWorkFolder();
+                string logDir = Path.Combine(dir, "logs");
+                var main = Ui.OpenMain();
+                try
+                {
+                    using (var answer = new Answerer<SettingDialog>(d =>
+                    {
+                        Ui.Get<TextBox>(d, "editNetTitle").Text = "Bench";
+                        Ui.Get<ComboBox>(d, "selProtocol").SelectedIndex = 1;
+                        Ui.Get<TextBox>(d, "editYouIpAdr").Text = "127.0.0.1";
+                        Ui.Get<NumericUpDown>(d, "numYouPort").Value = 5001;
+                        Ui.Call(d, "netAddButton_Click", null, EventArgs.Empty);
+                        Ui.Get<TextBox>(d, "editCpName").Text = "Shift_JIS";
+                        Ui.Get<NumericUpDown>(d, "numCpCode").Value = 932;
+                        Ui.Call(d, "cpAddButton_Click", null, EventArgs.Empty);
+                        Ui.Get<CheckBox>(d, "checkLogEnabled").Checked = true;
+                        Ui.Get<TextBox>(d, "editLogFolder").Text = logDir;
+                        Ui.Call(d, "okButton_Click", null, EventArgs.Empty);
+                    }))
+                    {
+                        Ui.Call(main, "menuSetting_Click", null, EventArgs.Empty);
+                        answer.Rethrow();
+                        Assert.Equal(1, answer.Count);
+                    }
+
+                    XmlNode port = Ini("network_ports/port[title='Bench']");
+                    Assert.NotNull(port);
+                    Assert.Equal("1", port["protocol"].InnerText);
+                    Assert.Equal("127.0.0.1", port["address2"].InnerText);
+                    Assert.Equal("5001", port["portnum2"].InnerText);
+                    Assert.Equal("932", Ini("encodiong/codepage[name='Shift_JIS']/code").InnerText);
+                    Assert.Equal("True", Ini("log_enabled").InnerText);
+                    Assert.Equal(logDir, Ini("log_folder").InnerText);
+
+                    var devices = Ui.Get<ComboBox>(main, "deviceList");
+                    Assert.Contains("Bench[TCP(Client) > 127.0.0.1:5001]", devices.Items.Cast<string>());
+                }
+                finally
+                {
+                    main.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void WithTheLogEnabledAStartWritesTheLogFile()
+        {
+            Ui.Sta(() =>
+            {
+                string logDir = Path.Combine(Ui.NewWorkFolder(), "logs");
+                Directory.CreateDirectory(logDir);
+                PseudoTerm.AppConfig.SetLogEnabled(true);
+                PseudoTerm.AppConfig.SetLogSaveFolder(logDir);
+                PseudoTerm.AppConfig.SaveFile();
+                PseudoTerm.AppConfig = new AppSettingFile();
+                try
+                {
+                    var main = Ui.OpenMain();
+                    main.LogMessage("[SND Data] 41 42 43\r\n");
+                    Assert.Contains("[SND Data] 41 42 43", Ui.Get<TextBox>(main, "logArea").Text);
+                    main.Close();
+                }
+                finally
+                {
+                    AppLog.Close();
+                }
+
+                string[] logs = Directory.GetFiles(logDir);
+                Assert.Single(logs);
+                Assert.Matches(@"^PSEUDOTERM_\d{14}\.log$", Path.GetFileName(logs[0]));
+                Assert.Contains("] [SND Data] 41 42 43\r\n", File.ReadAllText(logs[0]));
+            });
+        }
+
+        [Fact]
+        public void LanguageDialogSavesJapaneseAndTheNextStartIsInJapanese()
+        {
+            Ui.Sta(() =>
+            {
+                Ui.NewWorkFolder();
+                var dialog = new LanguageDialog();
+                dialog.Show();
+                Ui.Get<RadioButton>(dialog, "radioJapanese").Checked = true;
+                Ui.Call(dialog, "okButton_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dialog.Result);
+                Assert.False(dialog.Visible);
+                dialog.Dispose();
+                Assert.Equal("ja-JP", Ini("language").InnerText);
+
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
+                try
+                {
+                    PseudoTerm.AppConfig = new AppSettingFile();
+                    var main = Ui.OpenMain();
+                    Assert.Equal("ja-JP", Thread.CurrentThread.CurrentUICulture.Name);
+                    Assert.Equal("ライセンス", Properties.Resources.IDS_LICENCE_TITLE);
+                    Assert.Equal("環境設定(&S)...", Ui.Get<ToolStripMenuItem>(main, "menuSetting").Text);
+                    Assert.Equal("接続", Ui.Get<Button>(main, "connectButton").Text);
+                    main.Close();
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    Thread.CurrentThread.CurrentUICulture = uiCulture;
+                }
+            });
+        }
+    }
+}
