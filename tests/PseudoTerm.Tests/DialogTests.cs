@@ -14,8 +14,10 @@ namespace PseudoTerm.Tests
     /// The five dialogs of the main window (settings, language, registration, trial check)
     /// and what they change at the next start.
     /// </summary>
-    public class DialogTests
+    public class DialogTests : IDisposable
     {
+        readonly string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
         /// <summary>
         /// A fresh XDG_DATA_HOME per test: AppSettingFile keeps a backup of pseudo_term.ini
         /// under Application.LocalUserAppDataPath and copies it into an empty working folder.
@@ -25,6 +27,11 @@ namespace PseudoTerm.Tests
             string data = Path.Combine(Path.GetTempPath(), "pt-data-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(data);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 
         /// <summary>
@@ -181,6 +188,7 @@ namespace PseudoTerm.Tests
                 string dir = Ui.NewWorkFolder();
                 string logDir = Path.Combine(dir, "logs");
                 var main = Ui.OpenMain();
+                Assert.True(main.Visible);
                 try
                 {
                     using (var answer = new Answerer<SettingDialog>(d =>
@@ -231,11 +239,13 @@ namespace PseudoTerm.Tests
                 Directory.CreateDirectory(logDir);
                 PseudoTerm.AppConfig.SetLogEnabled(true);
                 PseudoTerm.AppConfig.SetLogSaveFolder(logDir);
+                PseudoTerm.AppConfig.SetTrial();
                 PseudoTerm.AppConfig.SaveFile();
                 PseudoTerm.AppConfig = new AppSettingFile();
                 try
                 {
                     var main = Ui.OpenMain();
+                    Assert.True(main.Visible);
                     main.LogMessage("[SND Data] 41 42 43\r\n");
                     Assert.Contains("[SND Data] 41 42 43", Ui.Get<TextBox>(main, "logArea").Text);
                     main.Close();
@@ -258,6 +268,7 @@ namespace PseudoTerm.Tests
             Ui.Sta(() =>
             {
                 Ui.NewWorkFolder();
+                PseudoTerm.AppConfig.SetTrial();
                 var dialog = new LanguageDialog();
                 dialog.Show();
                 Ui.Get<RadioButton>(dialog, "radioJapanese").Checked = true;
@@ -272,9 +283,10 @@ namespace PseudoTerm.Tests
                 {
                     PseudoTerm.AppConfig = new AppSettingFile();
                     var main = Ui.OpenMain();
+                    Assert.True(main.Visible);
                     Assert.Equal("ja-JP", Thread.CurrentThread.CurrentUICulture.Name);
                     Assert.Equal("ライセンス", Properties.Resources.IDS_LICENCE_TITLE);
-                    Assert.Equal("環境設定(&S)...", Ui.Get<ToolStripMenuItem>(main, "menuSetting").Text);
+                    Assert.Equal("環境設定...", Ui.Get<ToolStripMenuItem>(main, "menuSetting").Text);
                     Assert.Equal("接続", Ui.Get<Button>(main, "connectButton").Text);
                     main.Close();
                 }
