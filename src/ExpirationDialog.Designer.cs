@@ -6,51 +6,44 @@ namespace PseudoTerm
 
         /// <summary>
         /// Adds the message above the controls of UserRegistDialog and moves them down.
+        /// The base dialog is already laid out (and scaled to the font) here, so the places
+        /// are taken from its controls rather than written as numbers.
         /// </summary>
         private void InitializeComponent()
         {
             this.labelMessage = new System.Windows.Forms.Label();
             this.SuspendLayout();
+            int margin = this.labelUserName.Left;
+            int gap = this.cancelButton.Left - this.okButton.Right;
             // 
             // labelMessage
             // 
-            this.labelMessage.Location = new System.Drawing.Point(12, 12);
+            this.labelMessage.Location = new System.Drawing.Point(margin, this.editUserName.Top);
             this.labelMessage.Name = "labelMessage";
-            this.labelMessage.Size = new System.Drawing.Size(328, 48);
             this.labelMessage.TabIndex = 6;
             this.labelMessage.Text = Properties.Resources.IDS_LICENCE_ERR2;
+            this.labelMessage.Size = this.labelMessage.GetPreferredSize(new System.Drawing.Size(this.editKey.Right - margin, 0));
+            this.labelMessage.Width = this.editKey.Right - margin;
             // 
-            // labelUserName
+            // controls of UserRegistDialog, below the message
             // 
-            this.labelUserName.Location = new System.Drawing.Point(12, 75);
+            int shift = this.labelMessage.Height + margin;
+            foreach (System.Windows.Forms.Control control in this.Controls)
+            {
+                control.Top += shift;
+            }
             // 
-            // editUserName
+            // okButton, cancelButton: register, or go on without a key
             // 
-            this.editUserName.Location = new System.Drawing.Point(130, 72);
-            // 
-            // labelKey
-            // 
-            this.labelKey.Location = new System.Drawing.Point(12, 104);
-            // 
-            // editKey
-            // 
-            this.editKey.Location = new System.Drawing.Point(130, 101);
-            // 
-            // okButton
-            // 
-            this.okButton.Location = new System.Drawing.Point(104, 138);
-            this.okButton.Size = new System.Drawing.Size(80, 23);
-            this.okButton.Text = "Register";
-            // 
-            // cancelButton
-            // 
-            this.cancelButton.Location = new System.Drawing.Point(190, 138);
-            this.cancelButton.Size = new System.Drawing.Size(150, 23);
             this.cancelButton.Text = "Continue unregistered";
+            this.cancelButton.Width = System.Math.Max(this.cancelButton.Width, System.Windows.Forms.TextRenderer.MeasureText(this.cancelButton.Text, this.cancelButton.Font).Width + 2 * margin);
+            this.cancelButton.Left = this.editKey.Right - this.cancelButton.Width;
+            this.okButton.Text = "Register";
+            this.okButton.Left = this.cancelButton.Left - gap - this.okButton.Width;
             // 
             // ExpirationDialog
             // 
-            this.ClientSize = new System.Drawing.Size(352, 173);
+            this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, this.ClientSize.Height + shift);
             this.Controls.Add(this.labelMessage);
             this.Name = "ExpirationDialog";
             this.ShowInTaskbar = true;

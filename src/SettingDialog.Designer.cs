@@ -295,27 +295,27 @@ namespace PseudoTerm
             // colNetProtocol
             // 
             this.colNetProtocol.Text = "Protocol";
-            this.colNetProtocol.Width = 80;
+            this.colNetProtocol.Width = 85;
             // 
             // colNetMyIpAdr
             // 
             this.colNetMyIpAdr.Text = "Local address";
-            this.colNetMyIpAdr.Width = 90;
+            this.colNetMyIpAdr.Width = -2;
             // 
             // colNetMyPort
             // 
             this.colNetMyPort.Text = "Local port";
-            this.colNetMyPort.Width = 60;
+            this.colNetMyPort.Width = -2;
             // 
             // colNetYouIpAdr
             // 
             this.colNetYouIpAdr.Text = "Remote address";
-            this.colNetYouIpAdr.Width = 90;
+            this.colNetYouIpAdr.Width = -2;
             // 
             // colNetYouPort
             // 
             this.colNetYouPort.Text = "Remote port";
-            this.colNetYouPort.Width = 50;
+            this.colNetYouPort.Width = -2;
             // 
             // labelNetTitle
             // 
