@@ -794,10 +794,11 @@ namespace PseudoTerm{
 			}
 
 			// スレッドからアクセスする場合はUIスレッドで実行する
+			// 表示を待つが、UIスレッドがシナリオの排他を待っていても止まらないように待ち時間を区切る
 			if ( this.InvokeRequired){
-				this.Invoke( new MethodInvoker(()=>{
+				this.BeginInvoke( new MethodInvoker(()=>{
 					Log( msg );
-				}) );		
+				}) ).AsyncWaitHandle.WaitOne( 100 );
 			} else {
 				Log( msg );
 			}
@@ -829,7 +830,7 @@ namespace PseudoTerm{
 		public void EnabledManualRunButton(){
 			// スレッドからアクセスする場合はUIスレッドで実行する
 			if ( this.InvokeRequired){
-				this.Invoke( new MethodInvoker(()=>{
+				this.BeginInvoke( new MethodInvoker(()=>{
 					SetEnabledManualRunButton();
 				}) );		
 			} else {
