@@ -125,7 +125,7 @@ namespace PseudoTerm
     /// <returns>開いたソケット</returns>
     private Socket OpenNetwork(NetworkParam param)
     {
-      var you = new IPEndPoint(GetAddress(param.YouIpAdr, AddressFamily.InterNetwork), param.YouPort);
+      var you = new IPEndPoint(GetAddress(param.YouIpAdr), param.YouPort);
       Socket sock;
       if (param.Protocol == 0)
       {
@@ -133,7 +133,7 @@ namespace PseudoTerm
         sock = new Socket(you.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
         try
         {
-          sock.Bind(new IPEndPoint(GetAddress(param.MyIpAdr, you.AddressFamily), param.MyPort));
+          sock.Bind(new IPEndPoint(GetAddress(param.MyIpAdr), param.MyPort));
         }
         catch (System.Exception)
         {
@@ -163,25 +163,14 @@ namespace PseudoTerm
     }
 
     /// <summary>
-    /// アドレス文字列（IPアドレスまたはホスト名、空なら全アドレス）をIPアドレスにする
+    /// アドレス文字列（空なら全アドレス）をIPアドレスにする
     /// </summary>
     /// <param name="address">アドレス文字列</param>
-    /// <param name="family">空の時のアドレスファミリ</param>
     /// <returns>IPアドレス</returns>
-    private IPAddress GetAddress(string address, AddressFamily family)
+    private IPAddress GetAddress(string address)
     {
-      if (String.IsNullOrEmpty(address))
-      {
-        return (family == AddressFamily.InterNetworkV6) ? IPAddress.IPv6Any : IPAddress.Any;
-      }
-      IPAddress ip;
-      if (IPAddress.TryParse(address, out ip)) return ip;
-      var list = Dns.GetHostAddresses(address);
-      foreach (var adr in list)
-      {
-        if (adr.AddressFamily == AddressFamily.InterNetwork) return adr;
-      }
-      return list[0];
+      if (String.IsNullOrEmpty(address)) return IPAddress.Any;
+      return IPAddress.Parse(address);
     }
 
     /// <summary>
