@@ -14,80 +14,8 @@ namespace PseudoTerm.Tests
     /// The five dialogs of the main window (settings, language, registration, trial check)
     /// and what they change at the next start.
     /// </summary>
-    public class DialogTests : IDisposable
+    public class DialogTests
     {
-        readonly string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-
-        /// <summary>
-        /// A fresh XDG_DATA_HOME per test: AppSettingFile keeps a backup of pseudo_term.ini
-        /// under Application.LocalUserAppDataPath and copies it into an empty working folder.
-        /// </summary>
-        public DialogTests()
-        {
-            string data = Path.Combine(Path.GetTempPath(), "pt-data-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-        }
-
-        /// <summary>
-        /// Answers the open form of type T once; an exception in answer is kept for Rethrow
-        /// and the form closed, so that a failing answer doesn't leave a modal loop open.
-        /// </summary>
-        sealed class Answerer<T> : IDisposable where T : Form
-        {
-            public int Count;
-            Exception error;
-            readonly System.Windows.Forms.Timer timer;
-
-            public Answerer(Action<T> answer)
-            {
-                timer = Ui.Answer<T>(f =>
-                {
-                    if (Count++ > 0) return;
-                    try { answer(f); }
-                    catch (Exception e) { error = e; f.Close(); }
-                });
-            }
-
-            public void Rethrow() { if (error != null) throw new Exception("in the answer", error); }
-
-            public void Dispose() { timer.Dispose(); }
-        }
-
-        /// <summary>Closes each message box shown while it runs, keeping its caption and text.</summary>
-        sealed class MessageBoxes : IDisposable
-        {
-            public readonly System.Collections.Generic.List<string> Seen = new System.Collections.Generic.List<string>();
-            readonly System.Windows.Forms.Timer timer;
-
-            public MessageBoxes()
-            {
-                timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        if (f.Visible && f.GetType().Name == "MessageBoxForm")
-                        {
-                            string text = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                                .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))
-                                .FirstOrDefault(x => x != null && x != f.Text);
-                            Seen.Add(f.Text + "|" + text);
-                            f.Close();
-                        }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Dispose(); }
-        }
-
         static XmlNode Ini(string xpath)
         {
             var doc = new XmlDocument();
@@ -97,7 +25,7 @@ namespace PseudoTerm.Tests
 
         static int CheckExpired(PseudoTerm main)
         {
-            using (var expiration = new Answerer<ExpirationDialog>(d => d.Close()))
+            using (var expiration = Ui.Answer<ExpirationDialog>(d => d.Close()))
             {
                 int result = (int)Ui.Call(main, "CheckExpired");
                 Assert.Equal(1, expiration.Count);
@@ -120,11 +48,13 @@ namespace PseudoTerm.Tests
                     dialog.Show();
                     Ui.Get<TextBox>(dialog, "editUserName").Text = "Tester";
                     Ui.Get<TextBox>(dialog, "editKey").Text = key;
-                    using (var boxes = new MessageBoxes())
+                    string seen = null;
+                    using (var box = Ui.Message((caption, text) => seen = caption + "|" + text))
                     {
                         Ui.Call(dialog, "okButton_Click", null, EventArgs.Empty);
-                        Assert.Equal(new[] { Properties.Resources.IDS_LICENCE_TITLE + "|" + Properties.Resources.IDS_LICENCE_ERR1 }, boxes.Seen);
+                        Assert.Equal(1, box.Count);
                     }
+                    Assert.Equal(Properties.Resources.IDS_LICENCE_TITLE + "|" + Properties.Resources.IDS_LICENCE_ERR1, seen);
                     Assert.True(dialog.Visible, "the dialog stays open");
                     Assert.Equal(DialogResult.Cancel, dialog.Result);
                     dialog.Close();
@@ -170,7 +100,7 @@ namespace PseudoTerm.Tests
                 // at start, 2 closes the main window, and with it the program
                 PseudoTerm.AppConfig = new AppSettingFile();
                 var third = new PseudoTerm();
-                using (var expiration = new Answerer<ExpirationDialog>(d => d.Close()))
+                using (var expiration = Ui.Answer<ExpirationDialog>(d => d.Close()))
                 {
                     third.Show();
                     Assert.True(Ui.WaitFor(() => third.IsDisposed || !third.Visible), "the program goes on");
@@ -191,7 +121,7 @@ namespace PseudoTerm.Tests
                 Assert.True(main.Visible);
                 try
                 {
-                    using (var answer = new Answerer<SettingDialog>(d =>
+                    using (var answer = Ui.Answer<SettingDialog>(d =>
                     {
                         Ui.Get<TextBox>(d, "editNetTitle").Text = "Bench";
                         Ui.Get<ComboBox>(d, "selProtocol").SelectedIndex = 1;
@@ -207,7 +137,6 @@ namespace PseudoTerm.Tests
                     }))
                     {
                         Ui.Call(main, "menuSetting_Click", null, EventArgs.Empty);
-                        answer.Rethrow();
                         Assert.Equal(1, answer.Count);
                     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,73 +11,6 @@ namespace PseudoTerm.Tests
     /// </summary>
     public class EditorDialogTests
     {
-        /// <summary>
-        /// Answers the first form of the given class (by name, so Mono's MessageBoxForm and file
-        /// DialogForm too) shown while it runs; Dispose rethrows what the answer threw.
-        /// </summary>
-        sealed class Reply : IDisposable
-        {
-            readonly Timer timer = new Timer { Interval = 50 };
-            readonly string type;
-            Exception error;
-            bool done;
-
-            public Reply(string type, Action<Form> answer)
-            {
-                this.type = type;
-                timer.Tick += (s, e) =>
-                {
-                    if (done) return;
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (!f.Visible || f.GetType().Name != type) continue;
-                        done = true;
-                        try { answer(f); } catch (Exception x) { error = x; f.Close(); }
-                        break;
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-                if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-                if (!done) throw new Exception(type + " was not shown");
-            }
-        }
-
-        static Reply Answer<T>(Action<T> answer) where T : Form
-        {
-            return new Reply(typeof(T).Name, f => answer((T)f));
-        }
-
-        /// <summary>Answers Mono's open/save file dialog with a path, as typed into its file name box.</summary>
-        static Reply ChooseFile(string path)
-        {
-            return new Reply("DialogForm", f =>
-            {
-                var all = Controls(f).ToList();
-                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            });
-        }
-
-        /// <summary>Closes the next message box, handing its text to the callback.</summary>
-        static Reply Message(Action<string> text)
-        {
-            return new Reply("MessageBoxForm", f => { text(Ui.Get<string>(f, "msgbox_text")); f.Close(); });
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (var child in Controls(c)) yield return child;
-            }
-        }
-
         static T F<T>(object form, string field) { return Ui.Get<T>(form, field); }
         static void Click(object form, string handler) { Ui.Call(form, handler, null, EventArgs.Empty); }
         static void Select(object form, string combo, int index) { F<ComboBox>(form, combo).SelectedIndex = index; }
@@ -100,7 +32,7 @@ namespace PseudoTerm.Tests
                 var dlg = Open(new ScenarioDialog(""));
                 Assert.False(F<Button>(dlg, "editListButton").Enabled);
 
-                using (Answer<ActionEditDialog>(d =>
+                using (Ui.Answer<ActionEditDialog>(d =>
                 {
                     Select(d, "selAction", 0);
                     Select(d, "selDataType", 0);
@@ -110,14 +42,14 @@ namespace PseudoTerm.Tests
                     Click(dlg, "addListButton_Click");
 
                 bool compareShownForDate = true;
-                using (Answer<ActionEditDialog>(d =>
+                using (Ui.Answer<ActionEditDialog>(d =>
                 {
                     Select(d, "selAction", 1);
                     Select(d, "selDataType", 1);
                     Enter(d, "editTimeout", "3");
                     Enter(d, "editSeparator1", "sp");
                     Enter(d, "editSeparator2", ",");
-                    using (Answer<ActionCommandDialog>(c =>
+                    using (Ui.Answer<ActionCommandDialog>(c =>
                     {
                         Select(c, "selDataType", 0);
                         Select(c, "selCompare", 1);
@@ -126,7 +58,7 @@ namespace PseudoTerm.Tests
                         Click(c, "okButton_Click");
                     }))
                         Click(d, "addParamButton_Click");
-                    using (Answer<ActionCommandDialog>(c =>
+                    using (Ui.Answer<ActionCommandDialog>(c =>
                     {
                         Select(c, "selDataType", 2);
                         compareShownForDate = F<ComboBox>(c, "selCompare").Enabled;
@@ -155,7 +87,7 @@ namespace PseudoTerm.Tests
                 Assert.Equal(1, F<ComboBox>(edit, "selAction").SelectedIndex);
                 Assert.Equal("sp", F<TextBox>(edit, "editSeparator1").Text);
                 Assert.Equal(2, F<ListView>(edit, "listParam").Items.Count);
-                using (Answer<ActionEditDialog>(d => { Enter(d, "editTimeout", "7"); Click(d, "okButton_Click"); }))
+                using (Ui.Answer<ActionEditDialog>(d => { Enter(d, "editTimeout", "7"); Click(d, "okButton_Click"); }))
                     Click(edit, "editListButton_Click");
                 Click(edit, "okButton_Click");
                 edit.Dispose();
@@ -189,9 +121,9 @@ namespace PseudoTerm.Tests
                 var dlg = Open(new ScenarioListDialog(""));
                 Assert.Equal(0, F<ComboBox>(dlg, "selEncoding").SelectedIndex);
                 Assert.False(F<Button>(dlg, "asUpButton").Enabled);
-                using (ChooseFile(first)) Click(dlg, "asAddButton_Click");
-                using (ChooseFile(second)) Click(dlg, "asAddButton_Click");
-                using (ChooseFile(second)) Click(dlg, "msAddButton_Click");
+                using (Ui.ChooseFile(first)) Click(dlg, "asAddButton_Click");
+                using (Ui.ChooseFile(second)) Click(dlg, "asAddButton_Click");
+                using (Ui.ChooseFile(second)) Click(dlg, "msAddButton_Click");
                 F<ListView>(dlg, "asScenarioList").Items[1].Selected = true;
                 Assert.True(Ui.WaitFor(() => F<Button>(dlg, "asUpButton").Enabled));
                 Click(dlg, "asUpButton_Click");
@@ -225,11 +157,11 @@ namespace PseudoTerm.Tests
                 string shown = null;
                 var scenario = Open(new ScenarioDialog(""));
                 Enter(scenario, "editTitle", "No file");
-                using (Message(t => shown = t)) Click(scenario, "okButton_Click");
+                using (Ui.Message((c, t) => shown = t)) Click(scenario, "okButton_Click");
                 Assert.Equal(Properties.Resources.IDS_MSG_ERR01, shown);
                 Enter(scenario, "editFileName", Path.Combine(dir, "untitled.pts"));
                 Enter(scenario, "editTitle", "");
-                using (Message(t => shown = t)) Click(scenario, "okButton_Click");
+                using (Ui.Message((c, t) => shown = t)) Click(scenario, "okButton_Click");
                 Assert.Equal(Properties.Resources.IDS_MSG_ERR02, shown);
                 Assert.True(scenario.Visible);
                 Assert.Equal(DialogResult.Cancel, scenario.Result);
@@ -237,7 +169,7 @@ namespace PseudoTerm.Tests
 
                 shown = null;
                 var list = Open(new ScenarioListDialog(""));
-                using (Message(t => shown = t)) Click(list, "okButton_Click");
+                using (Ui.Message((c, t) => shown = t)) Click(list, "okButton_Click");
                 Assert.Equal(Properties.Resources.IDS_MSG_ERR01, shown);
                 Assert.Equal(DialogResult.Cancel, list.Result);
                 list.Dispose();
@@ -267,7 +199,7 @@ namespace PseudoTerm.Tests
                     var always = F<ListBox>(main, "alwaysScenarioList");
                     var manual = F<ComboBox>(main, "manualScenario");
                     var encoding = F<TextBox>(main, "exitEncoding");
-                    using (ChooseFile(path)) Click(main, "menuLoadScenarioList_Click");
+                    using (Ui.ChooseFile(path)) Click(main, "menuLoadScenarioList_Click");
                     Assert.Equal(new[] { "Always A", "Always B" }, always.Items.Cast<string>());
                     Assert.Equal(new[] { "Manual M" }, manual.Items.Cast<string>());
                     Assert.Equal("UTF-8", encoding.Text);
