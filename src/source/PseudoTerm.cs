@@ -407,10 +407,16 @@ namespace PseudoTerm{
 		{
 			CultureInfo currentUICulture = new CultureInfo("ja-JP");
 			CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+			string address;
 			if ( currentUICulture.LCID == uiCulture.LCID ){
-				Process.Start( "https://help.example/soft/PseudoTerm/help/" );
+				address = "https://help.example/soft/PseudoTerm/help/";
 			} else {
-				Process.Start( "https://help.example/en/PseudoTerm/help/" );
+				address = "https://help.example/en/PseudoTerm/help/";
+			}
+			if ( Environment.OSVersion.Platform == PlatformID.Unix ){
+				Process.Start( "xdg-open", address );
+			} else {
+				Process.Start( address );
 			}
 		}
 
