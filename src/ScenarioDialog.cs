@@ -70,6 +70,7 @@ namespace PseudoTerm
             if (dialog.ShowDialog() == DialogResult.OK) {
                 editFileName.Text = dialog.FileName;
             }
+            dialog.Dispose();
         }
 
         private void ShowActionList()
@@ -368,7 +369,10 @@ namespace PseudoTerm
                 return;
             }
             scenarioFile.Title = editTitle.Text;
-            scenarioFile.SaveFile(editFileName.Text);
+            if (!scenarioFile.SaveFile(editFileName.Text)) {
+                MessageBox.Show(String.Format(Properties.Resources.IDS_MSG_ERR03, editFileName.Text));
+                return;
+            }
 
             Result = DialogResult.OK;
             Close();

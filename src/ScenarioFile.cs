@@ -99,7 +99,9 @@ namespace PseudoTerm
                 // シナリオのタイトル
                 Title = XmlHelper.LoadText(root, "title", "");
 
-                // シナリオステップ
+                // シナリオステップ (読み直しでは置き換える)
+                ActionList.Clear();
+                ResetAction();
                 foreach (XmlNode node in root.SelectNodes("scenario_actions/action"))
                 {
                     ScenarioAction info = new ScenarioAction();

@@ -340,6 +340,12 @@ namespace PseudoTerm
             StoreSerialPort();
 
             AppSettingFile config = PseudoTerm.AppConfig;
+            // the settings in force, put back if the edited ones can't be saved
+            List<ComPortParam> oldSerialPorts = new List<ComPortParam>(config.SerialPorts);
+            List<NetworkParam> oldNetworkPorts = new List<NetworkParam>(config.NetworkPorts);
+            List<CodePageParam> oldCodePages = new List<CodePageParam>(config.CodePages);
+            bool oldLogEnabled = config.GetLogEnabled();
+            string oldLogFolder = config.GetLogSaveFolder();
             config.SerialPorts.Clear();
             config.SerialPorts.AddRange(this.serialPorts);
             config.NetworkPorts.Clear();
@@ -351,6 +357,14 @@ namespace PseudoTerm
 
             if (!config.SaveFile())
             {
+                config.SerialPorts.Clear();
+                config.SerialPorts.AddRange(oldSerialPorts);
+                config.NetworkPorts.Clear();
+                config.NetworkPorts.AddRange(oldNetworkPorts);
+                config.CodePages.Clear();
+                config.CodePages.AddRange(oldCodePages);
+                config.SetLogEnabled(oldLogEnabled);
+                config.SetLogSaveFolder(oldLogFolder);
                 MessageBox.Show(Properties.Resources.IDS_SCDLG_MSG2, this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -615,7 +615,10 @@ namespace PseudoTerm
         {
           System.Threading.Thread.Sleep(10);
           // 接続していないなら、バッファを空にしておく
-          rcvBufCount = 0;
+          lock (rcvLock)
+          {
+            rcvBufCount = 0;
+          }
         }
       }
       rcvdata = null;

@@ -428,6 +428,15 @@ namespace PseudoTerm.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Failed to save {0}..
+        /// </summary>
+        public static string IDS_MSG_ERR03 {
+            get {
+                return ResourceManager.GetString("IDS_MSG_ERR03", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Clear log data. Is it OK?.
         /// </summary>
         public static string IDS_MSG_LOG_CLR {

@@ -128,8 +128,13 @@ namespace PseudoTerm {
                 }
                 else if (!param.CaseSens && ActType == ActionType.WaitMessage) {
                     if (param.Text != null) {
-                        string lower = param.Text.ToLower();
-                        param.Bytes = TextToBytes(lower, enc);
+                        // 受信データと同じく A-Z のバイトだけ小文字にする
+                        param.Bytes = TextToBytes(param.Text, enc);
+                        for (int i = 0; param.Bytes != null && i < param.Bytes.Length; i++) {
+                            if ('A' <= param.Bytes[i] && param.Bytes[i] <= 'Z') {
+                                param.Bytes[i] = (byte)((param.Bytes[i] - 'A') + 'a');
+                            }
+                        }
                     }
                     continue;
                 }
@@ -243,6 +248,10 @@ namespace PseudoTerm {
                         }
                     }
                 }
+                // 終端文字もセパレータもなければ残り全部
+                if (pos == start) {
+                    pos += length;
+                }
             }
             else {
                 pos += limit;
@@ -353,6 +362,7 @@ namespace PseudoTerm {
                     byte hex1 = 0;
                     if (text.Length <= (pos + 2) || !ConvertHex(text[pos + 2], out hex1)) {
                         // \x が \x のままだったら、キャンセルして\だけ送る
+                        AppendBytes(ref buf, ref idx, "\\", enc);
                         pos++;
                     } else {
                         byte hex2 = 0;
@@ -417,7 +427,7 @@ namespace PseudoTerm {
             startTime = 0;
         }
         public bool IsTimerStart() {
-            if (startTime <= 0) {
+            if (startTime == 0) {
                 return false;
             }
             return true;

@@ -148,6 +148,8 @@ namespace PseudoTerm{
 			//シナリオリストファイルを読み込む
 			bool result = scenarioListFile.LoadFile( filename );
 			if ( ! result ) {
+				// 読めなかったら閉じた状態にする
+				menuCloseScenarioList_Click( this, EventArgs.Empty );
 				return;
 			}
 

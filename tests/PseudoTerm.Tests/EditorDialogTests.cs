@@ -148,7 +148,7 @@ namespace PseudoTerm.Tests
         }
 
         [Fact]
-        public void EmptyFileNameOrTitleIsRefusedAndNothingIsWritten()
+        public void EmptyFileNameOrTitleIsRefused_AFailedSaveIsShownAndKeepsTheDialogOpen_NothingIsWritten()
         {
             Ui.Sta(() =>
             {
@@ -163,6 +163,11 @@ namespace PseudoTerm.Tests
                 Enter(scenario, "editTitle", "");
                 using (Ui.Message((c, t) => shown = t)) Click(scenario, "okButton_Click");
                 Assert.Equal(Properties.Resources.IDS_MSG_ERR02, shown);
+                string unwritable = Path.Combine(dir, "missing", "x.pts");
+                Enter(scenario, "editFileName", unwritable);
+                Enter(scenario, "editTitle", "Cannot be saved");
+                using (Ui.Message((c, t) => shown = t)) Click(scenario, "okButton_Click");
+                Assert.Equal(string.Format(Properties.Resources.IDS_MSG_ERR03, unwritable), shown);
                 Assert.True(scenario.Visible);
                 Assert.Equal(DialogResult.Cancel, scenario.Result);
                 scenario.Dispose();
@@ -171,6 +176,10 @@ namespace PseudoTerm.Tests
                 var list = Open(new ScenarioListDialog(""));
                 using (Ui.Message((c, t) => shown = t)) Click(list, "okButton_Click");
                 Assert.Equal(Properties.Resources.IDS_MSG_ERR01, shown);
+                Enter(list, "editFileName", unwritable);
+                using (Ui.Message((c, t) => shown = t)) Click(list, "okButton_Click");
+                Assert.Equal(string.Format(Properties.Resources.IDS_MSG_ERR03, unwritable), shown);
+                Assert.True(list.Visible);
                 Assert.Equal(DialogResult.Cancel, list.Result);
                 list.Dispose();
                 Assert.Equal(before, Directory.GetFiles(dir));

@@ -63,6 +63,12 @@ namespace PseudoTerm.Tests
                 Assert.Equal(new object[] { p1.Type, p1.Compare, p1.CaseSens, p1.Length, p1.Text }, new object[] { p2.Type, p2.Compare, p2.CaseSens, p2.Length, p2.Text });
             }
             Assert.False(new ScenarioFile().LoadFile(Path.Combine(dir, "missing.pts")));
+
+            // read again under the name kept: the same actions, from the first
+            loaded.NextAction();
+            Assert.True(loaded.LoadFile(""));
+            Assert.Equal(6, loaded.ActionList.Count);
+            Assert.Same(loaded.ActionList[0], loaded.GetAction(-1));
         }
 
         [Fact]

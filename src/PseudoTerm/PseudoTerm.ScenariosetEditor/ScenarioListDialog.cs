@@ -80,6 +80,7 @@ namespace PseudoTerm
 			{
 				this.editFileName.Text = sfd.FileName;
 			}
+			sfd.Dispose();
 		}
 
 		private void asScenarioList_SelectedIndexChanged(object sender, EventArgs e)
@@ -276,7 +277,11 @@ namespace PseudoTerm
 			this.scencarioSetFile.EndCode2 = ConvertValue(this.editEndCode2.Text, 0, 255, -1);
 			this.scencarioSetFile.CheckCode = ConvertValue(this.editCheckCode.Text, 0, 255, 0);
 
-			this.scencarioSetFile.SaveFile(this.editFileName.Text);
+			if (!this.scencarioSetFile.SaveFile(this.editFileName.Text))
+			{
+				MessageBox.Show(string.Format(Properties.Resources.IDS_MSG_ERR03, this.editFileName.Text));
+				return;
+			}
 			Result = DialogResult.OK;
 			Close();
 		}
