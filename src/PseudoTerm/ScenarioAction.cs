@@ -257,7 +257,7 @@ namespace PseudoTerm {
                 pos += limit;
             }
 
-            if (length == 0) {
+            if (length <= 0) {
                 return null;
             }
 

@@ -110,5 +110,13 @@ namespace PseudoTerm.Tests
                 }
             });
         }
+
+        [Fact]
+        public void AReplyShorterThanAFixedLengthParam_FailsTheMatchInsteadOfThrowing()
+        {
+            var wait = Cmd(Act.WaitMessage, " ", ",", Param(Dt.DataCommand, "HELLO", length: 5), Param(Dt.DataString, "X", Cmp.AllMatch));
+            wait.ConvertData(20127);
+            Assert.False(wait.ReceiveCompare(System.Text.Encoding.ASCII.GetBytes("HI\r\n"), 13, 10));
+        }
     }
 }
