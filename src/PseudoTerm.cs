@@ -629,7 +629,7 @@ namespace PseudoTerm{
 		/// <summary>
 		/// 手動実行開始ボタンイベント
 		/// </summary>
-		private void nmanualSendButton_Click(object sender, EventArgs e)
+		private void manualSendButton_Click(object sender, EventArgs e)
 		{
 			// 手動実行シナリオを開始する
 			StartManualScenario();
@@ -694,7 +694,7 @@ namespace PseudoTerm{
 		/// <summary>
 		/// 手動実行中止ボタンイベント
 		/// </summary>
-		private void nmanualCancelButton_Click(object sender, EventArgs e)
+		private void manualCancelButton_Click(object sender, EventArgs e)
 		{
 			// 手動実行シナリオを停止する
 			StopManualScenario();
@@ -1193,14 +1193,14 @@ namespace PseudoTerm{
 			resources.ApplyResources(this.manualCancelButton, "manualCancelButton");
 			this.manualCancelButton.Name = "manualCancelButton";
 			this.manualCancelButton.UseVisualStyleBackColor = true;
-			this.manualCancelButton.Click += new System.EventHandler(this.nmanualCancelButton_Click);
+			this.manualCancelButton.Click += new System.EventHandler(this.manualCancelButton_Click);
 			// 
 			// manualSendButton
 			// 
 			resources.ApplyResources(this.manualSendButton, "manualSendButton");
 			this.manualSendButton.Name = "manualSendButton";
 			this.manualSendButton.UseVisualStyleBackColor = true;
-			this.manualSendButton.Click += new System.EventHandler(this.nmanualSendButton_Click);
+			this.manualSendButton.Click += new System.EventHandler(this.manualSendButton_Click);
 			// 
 			// manualScenario
 			// 

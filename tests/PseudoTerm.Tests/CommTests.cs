@@ -55,7 +55,7 @@ namespace PseudoTerm.Tests
                     Assert.False(Button(main, "disconnectButton").Enabled);
 
                     // Manual Send: send, wait for the echo, echo a line; the send button comes back
-                    Press(main, "nmanualSendButton_Click");
+                    Press(main, "manualSendButton_Click");
                     Assert.True(commPort.IsOpen, Log(main));
                     Assert.False(Button(main, "manualSendButton").Enabled);
                     WaitLog(main, "ping answered");
@@ -66,11 +66,11 @@ namespace PseudoTerm.Tests
 
                     // Manual Cancel of a scenario whose reply never comes
                     Ui.Get<System.Windows.Forms.ComboBox>(main, "manualScenario").SelectedIndex = 1;
-                    Press(main, "nmanualSendButton_Click");
+                    Press(main, "manualSendButton_Click");
                     WaitLog(main, "[RCV Data] HELLO\r\n");
                     Assert.True(Button(main, "manualCancelButton").Enabled);
                     Assert.False(Button(main, "manualSendButton").Enabled);
-                    Press(main, "nmanualCancelButton_Click");
+                    Press(main, "manualCancelButton_Click");
                     Assert.True(Button(main, "manualSendButton").Enabled);
                     Assert.False(Button(main, "manualCancelButton").Enabled);
                     Assert.DoesNotContain("[RCV Exec] hang", Log(main));

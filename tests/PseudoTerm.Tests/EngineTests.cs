@@ -32,7 +32,7 @@ namespace PseudoTerm.Tests
                 {
                     LoadList(main, new string[0], new[] { codes }, start1: 2, end1: 13, end2: 10);
                     SelectDevice(main, "[UDP > ");
-                    Press(main, "nmanualSendButton_Click");
+                    Press(main, "manualSendButton_Click");
                     WaitLog(main, "three frames");
                     InOrder(main, "[RCV Data] \u0002ONE\r\n", "[RCV Exec] codes - OK", "[RCV Data] \u0002TWO\n\r",
                         "[RCV Exec] codes - OK", "[RCV Data] \u0002THREE\r", "[RCV Exec] codes - OK", "three frames");
@@ -40,7 +40,7 @@ namespace PseudoTerm.Tests
                     Assert.True(Ui.WaitFor(() => Button(main, "manualSendButton").Enabled));
 
                     LoadList(main, new string[0], new[] { check }, start1: 2, end1: 3, end2: -1, check: 2);
-                    Press(main, "nmanualSendButton_Click");
+                    Press(main, "manualSendButton_Click");
                     WaitLog(main, "two checked frames");
                     InOrder(main, "[RCV Data] \u0002AB\u0003CD", "[RCV Exec] check - OK", "[RCV Data] \u0002EF\u0003GH", "[RCV Exec] check - OK");
                     Assert.Equal(1, Count(main, "[RCV Data] \u0002AB"));
@@ -83,7 +83,7 @@ namespace PseudoTerm.Tests
                     LoadList(main, new[] { waiter }, new[] { sender });
                     SelectDevice(main, "[UDP > ");
                     Press(main, "alwaysRunButton_Click");
-                    Press(main, "nmanualSendButton_Click");
+                    Press(main, "manualSendButton_Click");
 
                     WaitLog(main, "[SND Data] SET,ABC;Help;1\r\n");
                     var watch = Stopwatch.StartNew();
