@@ -160,7 +160,7 @@ namespace PseudoTerm{
 			showManualScenarioList();
 
 			// 送信する時の文字コード名を表示する
-			exitEncoding.Text = AppConfig.GetCodePageName( scenarioListFile.EncCode );
+			editEncoding.Text = AppConfig.GetCodePageName( scenarioListFile.EncCode );
 
 			// 常時実行と手動実行シナリオから使われる文字コードセットを通知する
 			scenarioTask.SetCodeSet( scenarioListFile.EncCode,
@@ -290,7 +290,7 @@ namespace PseudoTerm{
 			manualScenario.Items.Clear();
 
 			// 文字コード名をクリア
-			exitEncoding.Text = "";
+			editEncoding.Text = "";
 
 			// 通信デバイス選択を有効にする
 			deviceList.Enabled = true;
@@ -930,7 +930,7 @@ namespace PseudoTerm{
 		private System.Windows.Forms.ToolStripMenuItem menuEditScenario;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.TextBox exitEncoding;
+		private System.Windows.Forms.TextBox editEncoding;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.ListBox alwaysScenarioList;
@@ -980,7 +980,7 @@ namespace PseudoTerm{
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.disconnectButton = new System.Windows.Forms.Button();
 			this.connectButton = new System.Windows.Forms.Button();
-			this.exitEncoding = new System.Windows.Forms.TextBox();
+			this.editEncoding = new System.Windows.Forms.TextBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			this.menuStrip1.SuspendLayout();
@@ -1244,7 +1244,7 @@ namespace PseudoTerm{
 			// 
 			this.groupBox1.Controls.Add(this.disconnectButton);
 			this.groupBox1.Controls.Add(this.connectButton);
-			this.groupBox1.Controls.Add(this.exitEncoding);
+			this.groupBox1.Controls.Add(this.editEncoding);
 			this.groupBox1.Controls.Add(this.label2);
 			this.groupBox1.Controls.Add(this.label1);
 			this.groupBox1.Controls.Add(this.deviceList);
@@ -1266,12 +1266,12 @@ namespace PseudoTerm{
 			this.connectButton.UseVisualStyleBackColor = true;
 			this.connectButton.Click += new System.EventHandler(this.connectButton_Click);
 			// 
-			// exitEncoding
+			// editEncoding
 			// 
-			resources.ApplyResources(this.exitEncoding, "exitEncoding");
-			this.exitEncoding.Name = "exitEncoding";
-			this.exitEncoding.ReadOnly = true;
-			this.exitEncoding.TabStop = false;
+			resources.ApplyResources(this.editEncoding, "editEncoding");
+			this.editEncoding.Name = "editEncoding";
+			this.editEncoding.ReadOnly = true;
+			this.editEncoding.TabStop = false;
 			// 
 			// label2
 			// 

@@ -207,7 +207,7 @@ namespace PseudoTerm.Tests
                     PseudoTerm.AppConfig.CodePages.Add(new CodePageParam { Name = "UTF-8", Code = 65001 });
                     var always = F<ListBox>(main, "alwaysScenarioList");
                     var manual = F<ComboBox>(main, "manualScenario");
-                    var encoding = F<TextBox>(main, "exitEncoding");
+                    var encoding = F<TextBox>(main, "editEncoding");
                     using (Ui.ChooseFile(path)) Click(main, "menuLoadScenarioList_Click");
                     Assert.Equal(new[] { "Always A", "Always B" }, always.Items.Cast<string>());
                     Assert.Equal(new[] { "Manual M" }, manual.Items.Cast<string>());
