@@ -17,17 +17,17 @@ namespace PseudoTerm
 	{
 		public DialogResult Result { get; set; }
 
-		private ScenarioListFile scencarioSetFile = new ScenarioListFile();
+		private ScenarioListFile scenarioListFile = new ScenarioListFile();
 
 		public ScenarioListDialog(string scenario_file)
 		{
 			if (!string.IsNullOrEmpty(scenario_file))
 			{
-				scencarioSetFile.LoadFile(scenario_file);
+				scenarioListFile.LoadFile(scenario_file);
 			}
 			else
 			{
-				scencarioSetFile.FileName = "";
+				scenarioListFile.FileName = "";
 			}
 			InitializeComponent();
 			Result = DialogResult.Cancel;
@@ -45,7 +45,7 @@ namespace PseudoTerm
 			this.msScenarioList.Columns[0].Width = 200;
 			this.msScenarioList.Columns[1].Width = 200;
 
-			this.editFileName.Text = scencarioSetFile.FileName;
+			this.editFileName.Text = scenarioListFile.FileName;
 
 			ShowAlwaysScenarioList(-1);
 			ShowManualScenarioList(-1);
@@ -56,13 +56,13 @@ namespace PseudoTerm
 				{
 					this.selEncoding.Items.Add(cp.Name);
 				}
-				this.selEncoding.SelectedIndex = PseudoTerm.AppConfig.GetCodePageIndex(scencarioSetFile.EncCode);
+				this.selEncoding.SelectedIndex = PseudoTerm.AppConfig.GetCodePageIndex(scenarioListFile.EncCode);
 			}
-			this.editStartCode1.Text = scencarioSetFile.StartCode1.ToString();
-			this.editStartCode2.Text = scencarioSetFile.StartCode2.ToString();
-			this.editEndCode1.Text = scencarioSetFile.EndCode1.ToString();
-			this.editEndCode2.Text = scencarioSetFile.EndCode2.ToString();
-			this.editCheckCode.Text = scencarioSetFile.CheckCode.ToString();
+			this.editStartCode1.Text = scenarioListFile.StartCode1.ToString();
+			this.editStartCode2.Text = scenarioListFile.StartCode2.ToString();
+			this.editEndCode1.Text = scenarioListFile.EndCode1.ToString();
+			this.editEndCode2.Text = scenarioListFile.EndCode2.ToString();
+			this.editCheckCode.Text = scenarioListFile.CheckCode.ToString();
 		}
 
 		private void fileSelButton_Click(object sender, EventArgs e)
@@ -95,7 +95,7 @@ namespace PseudoTerm
 				{
 					this.asUpButton.Enabled = false;
 				}
-				if (index >= this.scencarioSetFile.AlwaysScenarioList.Count - 1)
+				if (index >= this.scenarioListFile.AlwaysScenarioList.Count - 1)
 				{
 					this.asDownButton.Enabled = false;
 				}
@@ -129,7 +129,7 @@ namespace PseudoTerm
 				sle.File = ofd.FileName;
 				sle.Title = sf.Title;
 
-				this.scencarioSetFile.AlwaysScenarioList.Add(sle);
+				this.scenarioListFile.AlwaysScenarioList.Add(sle);
 				ShowAlwaysScenarioList(-1);
 			}
 		}
@@ -138,13 +138,13 @@ namespace PseudoTerm
 		{
 			if (this.asScenarioList.SelectedItems.Count == 0) { return; }
 			int index = this.asScenarioList.SelectedItems[0].Index;
-			if (index < 0 || index >= this.scencarioSetFile.AlwaysScenarioList.Count) { return; }
+			if (index < 0 || index >= this.scenarioListFile.AlwaysScenarioList.Count) { return; }
 			if (MessageBox.Show(
 				Properties.Resources.IDS_MSG_DEL1, Properties.Resources.IDS_TITLE_DEL1,
 				MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
 				MessageBoxDefaultButton.Button2) == DialogResult.No) { return; }
 
-			this.scencarioSetFile.AlwaysScenarioList.RemoveAt(index);
+			this.scenarioListFile.AlwaysScenarioList.RemoveAt(index);
 			ShowAlwaysScenarioList(-1);
 		}
 
@@ -154,10 +154,10 @@ namespace PseudoTerm
 			int index = this.asScenarioList.SelectedItems[0].Index;
 			if (index == 0) { return; }
 
-			ScenarioList sle1 = this.scencarioSetFile.AlwaysScenarioList[index];
-			ScenarioList sle2 = this.scencarioSetFile.AlwaysScenarioList[index - 1];
-			this.scencarioSetFile.AlwaysScenarioList[index] = sle2;
-			this.scencarioSetFile.AlwaysScenarioList[index - 1] = sle1;
+			ScenarioList sle1 = this.scenarioListFile.AlwaysScenarioList[index];
+			ScenarioList sle2 = this.scenarioListFile.AlwaysScenarioList[index - 1];
+			this.scenarioListFile.AlwaysScenarioList[index] = sle2;
+			this.scenarioListFile.AlwaysScenarioList[index - 1] = sle1;
 
 			ShowAlwaysScenarioList(index - 1);
 		}
@@ -166,12 +166,12 @@ namespace PseudoTerm
 		{
 			if (this.asScenarioList.SelectedItems.Count == 0) { return; }
 			int index = this.asScenarioList.SelectedItems[0].Index;
-			if (index >= this.scencarioSetFile.AlwaysScenarioList.Count - 1) { return; }
+			if (index >= this.scenarioListFile.AlwaysScenarioList.Count - 1) { return; }
 
-			ScenarioList sle1 = this.scencarioSetFile.AlwaysScenarioList[index];
-			ScenarioList sle2 = this.scencarioSetFile.AlwaysScenarioList[index + 1];
-			this.scencarioSetFile.AlwaysScenarioList[index] = sle2;
-			this.scencarioSetFile.AlwaysScenarioList[index + 1] = sle1;
+			ScenarioList sle1 = this.scenarioListFile.AlwaysScenarioList[index];
+			ScenarioList sle2 = this.scenarioListFile.AlwaysScenarioList[index + 1];
+			this.scenarioListFile.AlwaysScenarioList[index] = sle2;
+			this.scenarioListFile.AlwaysScenarioList[index + 1] = sle1;
 
 			ShowAlwaysScenarioList(index + 1);
 		}
@@ -179,7 +179,7 @@ namespace PseudoTerm
 		private void ShowAlwaysScenarioList(int cursor)
 		{
 			this.asScenarioList.Items.Clear();
-			foreach (ScenarioList sle in this.scencarioSetFile.AlwaysScenarioList)
+			foreach (ScenarioList sle in this.scenarioListFile.AlwaysScenarioList)
 			{
 				ListViewItem lvi = new ListViewItem();
 				lvi.Text = sle.Title;
@@ -226,7 +226,7 @@ namespace PseudoTerm
 				sle.File = ofd.FileName;
 				sle.Title = sf.Title;
 
-				this.scencarioSetFile.ManualScenarioList.Add(sle);
+				this.scenarioListFile.ManualScenarioList.Add(sle);
 				ShowManualScenarioList(-1);
 			}
 		}
@@ -235,20 +235,20 @@ namespace PseudoTerm
 		{
 			if (this.msScenarioList.SelectedItems.Count == 0) { return; }
 			int index = this.msScenarioList.SelectedItems[0].Index;
-			if (index < 0 || index >= this.scencarioSetFile.ManualScenarioList.Count) { return; }
+			if (index < 0 || index >= this.scenarioListFile.ManualScenarioList.Count) { return; }
 			if (MessageBox.Show(
 				Properties.Resources.IDS_MSG_DEL1, Properties.Resources.IDS_TITLE_DEL1,
 				MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
 				MessageBoxDefaultButton.Button2) == DialogResult.No) { return; }
 
-			this.scencarioSetFile.ManualScenarioList.RemoveAt(index);
+			this.scenarioListFile.ManualScenarioList.RemoveAt(index);
 			ShowManualScenarioList(-1);
 		}
 
 		private void ShowManualScenarioList(int cursor)
 		{
 			this.msScenarioList.Items.Clear();
-			foreach (ScenarioList sle in this.scencarioSetFile.ManualScenarioList)
+			foreach (ScenarioList sle in this.scenarioListFile.ManualScenarioList)
 			{
 				ListViewItem lvi = new ListViewItem();
 				lvi.Text = sle.Title;
@@ -270,14 +270,14 @@ namespace PseudoTerm
 				return;
 			}
 
-			this.scencarioSetFile.EncCode = PseudoTerm.AppConfig.GetCodePage(selEncoding.SelectedIndex);
-			this.scencarioSetFile.StartCode1 = ConvertValue(this.editStartCode1.Text, 0, 255, -1);
-			this.scencarioSetFile.StartCode2 = ConvertValue(this.editStartCode2.Text, 0, 255, -1);
-			this.scencarioSetFile.EndCode1 = ConvertValue(this.editEndCode1.Text, 0, 255, -1);
-			this.scencarioSetFile.EndCode2 = ConvertValue(this.editEndCode2.Text, 0, 255, -1);
-			this.scencarioSetFile.CheckCode = ConvertValue(this.editCheckCode.Text, 0, 255, 0);
+			this.scenarioListFile.EncCode = PseudoTerm.AppConfig.GetCodePage(selEncoding.SelectedIndex);
+			this.scenarioListFile.StartCode1 = ConvertValue(this.editStartCode1.Text, 0, 255, -1);
+			this.scenarioListFile.StartCode2 = ConvertValue(this.editStartCode2.Text, 0, 255, -1);
+			this.scenarioListFile.EndCode1 = ConvertValue(this.editEndCode1.Text, 0, 255, -1);
+			this.scenarioListFile.EndCode2 = ConvertValue(this.editEndCode2.Text, 0, 255, -1);
+			this.scenarioListFile.CheckCode = ConvertValue(this.editCheckCode.Text, 0, 255, 0);
 
-			if (!this.scencarioSetFile.SaveFile(this.editFileName.Text))
+			if (!this.scenarioListFile.SaveFile(this.editFileName.Text))
 			{
 				MessageBox.Show(string.Format(Properties.Resources.IDS_MSG_ERR03, this.editFileName.Text));
 				return;
