@@ -407,10 +407,10 @@ namespace PseudoTerm{
 		/// </summary>
 		private void menuHelpFile_Click(object sender, EventArgs e)
 		{
-			CultureInfo currentUICulture = new CultureInfo("ja-JP");
+			CultureInfo japaneseCulture = new CultureInfo("ja-JP");
 			CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
 			string address;
-			if ( currentUICulture.LCID == uiCulture.LCID ){
+			if ( japaneseCulture.LCID == uiCulture.LCID ){
 				address = "https://help.example/soft/PseudoTerm/help/";
 			} else {
 				address = "https://help.example/en/PseudoTerm/help/";
