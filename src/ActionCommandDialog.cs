@@ -57,7 +57,7 @@ namespace PseudoTerm
         /// </summary>
         private void selDataType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.selDataType.SelectedIndex != 2)
+            if (this.selDataType.SelectedIndex != (int)ActionParam.DataType.DateTime)
             {
                 this.selCompare.Enabled = true;
                 this.checkCaseSens.Enabled = true;

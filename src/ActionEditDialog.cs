@@ -208,22 +208,22 @@ namespace PseudoTerm
         /// </summary>
         private void selAction_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (selAction.SelectedIndex == 0)
+            if (selAction.SelectedIndex == (int)ScenarioAction.ActionType.SendMessage)
             {
                 // 文字送信
                 editTimeout.Enabled = false;
             }
-            else if (selAction.SelectedIndex == 1)
+            else if (selAction.SelectedIndex == (int)ScenarioAction.ActionType.WaitMessage)
             {
                 // メッセージ待ち
                 editTimeout.Enabled = true;
             }
-            else if (selAction.SelectedIndex == 2)
+            else if (selAction.SelectedIndex == (int)ScenarioAction.ActionType.Pause)
             {
                 // 一時停止
                 editTimeout.Enabled = true;
             }
-            else if (selAction.SelectedIndex == 3)
+            else if (selAction.SelectedIndex == (int)ScenarioAction.ActionType.Echo)
             {
                 editTimeout.Enabled = false;
             }
@@ -234,7 +234,7 @@ namespace PseudoTerm
         /// </summary>
         private void selDataType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (selDataType.SelectedIndex == 0)
+            if (selDataType.SelectedIndex == (int)ScenarioAction.DataType.PlainText)
             {
                 // プレインテキスト
                 editPlainText.Enabled = true;
@@ -242,7 +242,7 @@ namespace PseudoTerm
                 editSeparator1.Enabled = false;
                 editSeparator2.Enabled = false;
             }
-            else if (selDataType.SelectedIndex == 1)
+            else if (selDataType.SelectedIndex == (int)ScenarioAction.DataType.CmdParam)
             {
                 // コマンド
                 editPlainText.Enabled = false;

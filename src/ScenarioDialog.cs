@@ -111,9 +111,9 @@ namespace PseudoTerm
 
             foreach (var param in action.ActParam) {
                 if (prevType != -1) {
-                    if (prevType == 0 && param.Type != ActionParam.DataType.StartEnd) {
+                    if (prevType == (int)ActionParam.DataType.DataCommand && param.Type != ActionParam.DataType.StartEnd) {
                         sb.Append(action.Separator1);
-                    } else if (prevType == 1 || prevType == 2) {
+                    } else if (prevType == (int)ActionParam.DataType.DataString || prevType == (int)ActionParam.DataType.DateTime) {
                         if (param.Type == ActionParam.DataType.DataString || param.Type == ActionParam.DataType.DateTime) {
                             sb.Append(action.Separator2);
                         }
