@@ -102,8 +102,7 @@ namespace PseudoTerm {
 
             if (Type == DataType.DateTime) {
                 try {
-                    DateTime dt = DateTime.Now;
-                    string time = dt.ToString(Text);
+                    string time = DateTime.Now.ToString(Text);
                     byte[] buf = Encoding.GetEncoding(enc).GetBytes(time);
                     if (Length < 0) {
                         return buf;

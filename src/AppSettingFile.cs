@@ -332,14 +332,12 @@ namespace PseudoTerm
 
         public string GetCodePageName(int codepage)
         {
-            int idx = 0;
             foreach (CodePageParam param in CodePages)
             {
                 if (param.Code == codepage)
                 {
                     return param.Name;
                 }
-                idx++;
             }
             return "";
         }

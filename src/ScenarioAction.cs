@@ -148,7 +148,6 @@ namespace PseudoTerm {
             }
 
             int prevType = -1;
-            int prevInx = 0;
             int idx = 0;
             byte[] buf = new byte[1024];
             foreach (ActionParam param in ActParam) {
@@ -164,7 +163,6 @@ namespace PseudoTerm {
                     }
                 }
                 AppendBytes(ref buf, ref idx, param.GetSendData(EncCode));
-                prevInx++;
                 prevType = (int)param.Type;
             }
             if (buf.Length != idx) {

@@ -126,12 +126,12 @@ namespace PseudoTerm
         // 完了を待つ
         if (receiveTask != null)
         {
-          var handle = receiveTask.Result;
+          receiveTask.Wait();
         }
         // 完了を待つ
         if (executeTask != null)
         {
-          var handle = executeTask.Result;
+          executeTask.Wait();
         }
       }
       catch (System.Exception)
