@@ -204,7 +204,7 @@ namespace PseudoTerm {
                     rcv = GetToken(rcvmsg, ref pos, param.Length, Separator2Bytes, end1, end2, param.CaseSens);
                 }
 
-                if (param.Compare is ActionParam.Comparison.NotCompare) {
+                if (param.Compare == ActionParam.Comparison.NotCompare) {
                     // 比較しない場合は何もしない
                 }
                 else if (CompareBytes(param.Bytes, rcv, param.Compare) != true) {
@@ -281,7 +281,7 @@ namespace PseudoTerm {
 
         // バイト列比較 (データ内容、比較方法)
         private bool CompareBytes(byte[] data1, byte[] data2, ActionParam.Comparison comp) {
-            if (comp is ActionParam.Comparison.NotCompare) {
+            if (comp == ActionParam.Comparison.NotCompare) {
                 return true;
             }
             if (data1 == null || data2 == null) {
