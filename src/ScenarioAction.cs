@@ -131,9 +131,7 @@ namespace PseudoTerm {
                         // 受信データと同じく A-Z のバイトだけ小文字にする
                         param.Bytes = TextToBytes(param.Text, enc);
                         for (int i = 0; param.Bytes != null && i < param.Bytes.Length; i++) {
-                            if ('A' <= param.Bytes[i] && param.Bytes[i] <= 'Z') {
-                                param.Bytes[i] = (byte)((param.Bytes[i] - 'A') + 'a');
-                            }
+                            param.Bytes[i] = LowerAZ(param.Bytes[i]);
                         }
                     }
                     continue;
@@ -269,8 +267,8 @@ namespace PseudoTerm {
                 byte b = buf[start + i];
 
                 // 大文字小文字を同一に扱う時は、小文字に変換する(26文字だけだけど...)
-                if (caseSens == false && 'A' <= b && b <= 'Z') {
-                    data[i] = (byte)((b - 'A') + 'a');
+                if (caseSens == false) {
+                    data[i] = LowerAZ(b);
                 }
                 else {
                     data[i] = b;
@@ -397,6 +395,14 @@ namespace PseudoTerm {
 
             Array.Resize(ref buf, idx);
             return buf;
+        }
+
+        // A-Z のバイトだけ小文字にする (受信データと期待データで同じ規則)
+        private static byte LowerAZ(byte b) {
+            if ('A' <= b && b <= 'Z') {
+                return (byte)((b - 'A') + 'a');
+            }
+            return b;
         }
 
         // 0123456789ABCDEFを数値に変換
